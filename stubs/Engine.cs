@@ -262,7 +262,7 @@ namespace UnityEngine
         static void Report(Exception e)
         {
             Log(e.GetType().Name + ": " + e.Message);
-            Log((e.StackTrace ?? "").Split('\n')[0].Trim());
+            Log((e.StackTrace ?? "").Split('\n').Select(line => line.Trim()).FirstOrDefault(line => !line.StartsWith("at System.")));
         }
 
         static void Awaken(Component c)
