@@ -83,6 +83,7 @@ public class Pause_Menu_New : MonoBehaviour
 	}
     public void PressSound()
     {
+        ralsanix.elnerex.click();
     }
 	/// <summary>
 	/// Each action waits 0.5 s, the same length as the menu tweens, before it leaves the scene or
