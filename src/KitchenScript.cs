@@ -114,6 +114,8 @@ public class KitchenScript : MonoBehaviour
             elnerex.hit(GameObject.Find("Key1"));
             GameObject.Find("Key1").GetComponent<tk2dButton>().enabled = false;
             GameObject.Find("Key1").GetComponent<SpriteRenderer>().enabled = false;
+            // check runs after either key, so whichever key is taken last finishes the kitchen.
+            StartCoroutine(check());
         }
         if (Select==2)
         {
@@ -123,8 +125,6 @@ public class KitchenScript : MonoBehaviour
             elnerex.hit(GameObject.Find("Key2"));
             GameObject.Find("Key2").GetComponent<tk2dButton>().enabled = false;
             GameObject.Find("Key2").GetComponent<SpriteRenderer>().enabled = false;
-            // The completion check starts only from key 2, so the scene advances only when key 1
-            // was taken before it.
             StartCoroutine(check());
         }
         
