@@ -184,9 +184,8 @@ public class Cleaning : MonoBehaviour {
 
 			FindObjectOfType<NextSceneScript>().addmoney=300;
 			FindObjectOfType<NextSceneScript>().TextAll[0].text = ""+ FindObjectOfType<NextSceneScript>().addmoney;
-			// This looks up the Namewall key with right1, not with the right2 index that was just
-			// reset.
-			if (PlayerPrefs.GetInt("Namewall" + FindObjectOfType<NextSceneScript>().right1) == 1)
+			// Looks up the Namewall key with the right2 index that was just reset.
+			if (PlayerPrefs.GetInt("Namewall" + FindObjectOfType<NextSceneScript>().right2) == 1)
 			{
 				FindObjectOfType<NextSceneScript>().TextAll[0].text = "Open";
 				GameObject.Find("WallSecond").GetComponent<tk2dButton>().enabled = true;
