@@ -13,6 +13,7 @@ public abstract class Play
     protected Play()
     {
         Engine.Out = output;
+        Scenes.ConfigUrl = null;
     }
 
     protected void Start(int scene)
