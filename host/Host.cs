@@ -130,7 +130,8 @@ public static class Host
     }
 
     /// <summary>
-    /// One line: the object's name, active, tag, position, scale, then each component with its state.
+    /// One line: the object's name, active, tag, position, scale (and its turn, when turned), then
+    /// each component with its state.
     /// </summary>
     static void Show(string name)
     {
@@ -141,7 +142,8 @@ public static class Host
             return;
         }
         string line = go.name + (go.activeInHierarchy ? " active" : " inactive") + " tag=" + go.tag
-            + " pos=" + Pair(go.transform.position) + " scale=" + Pair(go.transform.localScale);
+            + " pos=" + Pair(go.transform.position) + " scale=" + Pair(go.transform.localScale)
+            + (go.transform.eulerAngles.z == 0 ? "" : " rot=" + Number(go.transform.eulerAngles.z));
         foreach (Component c in go.GetComponents<Component>().Where(c => !(c is Transform)))
         {
             line += " | " + c.GetType().Name + State(c);
