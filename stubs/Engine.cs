@@ -17,7 +17,7 @@ namespace UnityEngine
         public static Action<int> SceneBuilder;
         public static TextWriter Out = Console.Out;
         public static bool quit;
-        public static int frame;
+        internal static int frame;
         /// <summary>
         /// True when the last frame ended with a scene load.
         /// </summary>
@@ -31,7 +31,7 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static List<Component> building;
 
-        public static double time
+        internal static double time
         {
             get { return frame / 30.0; }
         }
