@@ -31,8 +31,7 @@ public static class Host
         Engine.Reset();
         Engine.SceneBuilder = Scenes.Build;
         Engine.Build(Scenes.Kept);
-        Application.LoadLevel(scene);
-        Frame();
+        Run("load " + scene);
     }
 
     public static void Run(string line)
@@ -98,18 +97,7 @@ public static class Host
                 Engine.Log("Unknown command: " + words[0]);
                 return;
         }
-        if (Engine.loaded)
-        {
-            Engine.Step();
-        }
-    }
-
-    /// <summary>
-    /// One frame, and the new scene's first frame when it loaded one.
-    /// </summary>
-    static void Frame()
-    {
-        Engine.Step();
+        // A frame that loaded a scene is followed by the new scene's first frame.
         if (Engine.loaded)
         {
             Engine.Step();
