@@ -69,8 +69,7 @@ public static class Host
                 int nameEnd = words.Length - (withValue ? 2 : 1);
                 Touch(string.Join(" ", words.Skip(1).Take(nameEnd - 1)), go =>
                 {
-                    if (withValue) go.SendMessage(words[nameEnd], value);
-                    else go.SendMessage(words[nameEnd]);
+                    go.SendMessage(words[nameEnd], withValue ? value : null);
                     Engine.Step();
                 });
                 break;

@@ -315,11 +315,19 @@ namespace UnityEngine
 
         static void Mouse(GameObject go, string message)
         {
+            Send(go, message, null, true);
+        }
+
+        /// <summary>
+        /// Calls the message on the object's MonoBehaviours, or on its enabled ones only.
+        /// </summary>
+        static void Send(GameObject go, string message, object value, bool enabledOnly)
+        {
             foreach (Component c in go.components.ToArray())
             {
-                if (c is MonoBehaviour behaviour && behaviour.enabled && !behaviour.destroyed)
+                if (c is MonoBehaviour behaviour && (behaviour.enabled || !enabledOnly))
                 {
-                    Invoke(behaviour, message, null);
+                    Invoke(behaviour, message, value);
                 }
             }
         }
@@ -347,19 +355,8 @@ namespace UnityEngine
             touching = now;
             foreach ((Collider a, Collider b) in entered)
             {
-                Trigger(a.gameObject, b);
-                Trigger(b.gameObject, a);
-            }
-        }
-
-        static void Trigger(GameObject go, Collider other)
-        {
-            foreach (Component c in go.components.ToArray())
-            {
-                if (c is MonoBehaviour behaviour)
-                {
-                    Invoke(behaviour, "OnTriggerEnter", other);
-                }
+                Send(a.gameObject, "OnTriggerEnter", b, false);
+                Send(b.gameObject, "OnTriggerEnter", a, false);
             }
         }
 
