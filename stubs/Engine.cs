@@ -319,13 +319,14 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls the message on the object's MonoBehaviours, or on its enabled ones only.
+        /// Calls the message on the object's MonoBehaviours, or on its enabled ones only; a destroyed one
+        /// gets none, as in Unity.
         /// </summary>
         static void Send(GameObject go, string message, object value, bool enabledOnly)
         {
             foreach (Component c in go.components.ToArray())
             {
-                if (c is MonoBehaviour behaviour && (behaviour.enabled || !enabledOnly))
+                if (c is MonoBehaviour behaviour && !behaviour.destroyed && (behaviour.enabled || !enabledOnly))
                 {
                     Invoke(behaviour, message, value);
                 }

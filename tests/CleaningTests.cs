@@ -89,6 +89,7 @@ public class CleaningTests : Play
         Assert.Equal(0, PlayerPrefs.GetInt("CleaningSet"));
         Run("wait 2");
         Assert.Equal(1, PlayerPrefs.GetInt("CleaningSet"));
+        Assert.DoesNotContain("Exception", Printed);
         Assert.Equal(2, Printed.Split("Scene 6").Length - 1);
         Assert.False(Obj("PriviousScene").activeSelf);
     }
