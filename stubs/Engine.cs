@@ -221,7 +221,7 @@ namespace UnityEngine
         /// <summary>
         /// The instance method of that name with at most one parameter, private ones and base classes included.
         /// </summary>
-        internal static MethodInfo Method(Type type, string name)
+        static MethodInfo Method(Type type, string name)
         {
             if (!methods.TryGetValue((type, name), out MethodInfo found))
             {
@@ -238,7 +238,7 @@ namespace UnityEngine
         /// <summary>
         /// Calls the message as Unity does: an exception is logged and the frame goes on.
         /// </summary>
-        internal static void Invoke(MonoBehaviour behaviour, string name, object value)
+        static void Invoke(MonoBehaviour behaviour, string name, object value)
         {
             MethodInfo method = Method(behaviour.GetType(), name);
             if (method == null)
@@ -320,17 +320,20 @@ namespace UnityEngine
 
         /// <summary>
         /// Calls the message on the object's MonoBehaviours, or on its enabled ones only; a destroyed one
-        /// gets none, as in Unity.
+        /// gets none, as in Unity. True when one of them has the method.
         /// </summary>
-        static void Send(GameObject go, string message, object value, bool enabledOnly)
+        internal static bool Send(GameObject go, string message, object value, bool enabledOnly)
         {
+            bool received = false;
             foreach (Component c in go.components.ToArray())
             {
-                if (c is MonoBehaviour behaviour && !behaviour.destroyed && (behaviour.enabled || !enabledOnly))
+                if (c is MonoBehaviour behaviour && !behaviour.destroyed && (behaviour.enabled || !enabledOnly) && Method(c.GetType(), message) != null)
                 {
+                    received = true;
                     Invoke(behaviour, message, value);
                 }
             }
+            return received;
         }
 
         /// <summary>

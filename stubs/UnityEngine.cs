@@ -149,16 +149,7 @@ namespace UnityEngine
         /// </summary>
         public void SendMessage(string methodName, object value = null)
         {
-            bool received = false;
-            foreach (Component c in components.ToArray())
-            {
-                if (c is MonoBehaviour behaviour && Engine.Method(c.GetType(), methodName) != null)
-                {
-                    received = true;
-                    Engine.Invoke(behaviour, methodName, value);
-                }
-            }
-            if (!received)
+            if (!Engine.Send(this, methodName, value, false))
             {
                 Engine.Log("SendMessage " + methodName + " has no receiver!");
             }
