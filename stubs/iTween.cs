@@ -92,15 +92,7 @@ public class iTween : MonoBehaviour
                 tween.to[axis] = by ? tween.from[axis] + amount : amount;
             }
         }
-        float distance = (tween.to - tween.from).magnitude;
-        if (tween.path != null)
-        {
-            distance = 0;
-            for (int i = 1; i < tween.path.Length; i++)
-            {
-                distance += (tween.path[i] - tween.path[i - 1]).magnitude;
-            }
-        }
+        float distance = tween.path != null ? tween.PathLength() : (tween.to - tween.from).magnitude;
         tween.time = args["time"] is float time ? time : args["speed"] is float speed ? distance / speed : 1;
         tween.loopType = args["looptype"] is LoopType loop ? loop : LoopType.none;
     }
@@ -116,17 +108,22 @@ public class iTween : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// The point at fraction t of the way along the path's nodes, each stretch by its length.
-    /// </summary>
-    Vector3 Along(float t)
+    float PathLength()
     {
         float total = 0;
         for (int i = 1; i < path.Length; i++)
         {
             total += (path[i] - path[i - 1]).magnitude;
         }
-        float left = Mathf.Lerp(0, total, t);
+        return total;
+    }
+
+    /// <summary>
+    /// The point at fraction t of the way along the path's nodes, each stretch by its length.
+    /// </summary>
+    Vector3 Along(float t)
+    {
+        float left = Mathf.Lerp(0, PathLength(), t);
         for (int i = 1; i < path.Length; i++)
         {
             float stretch = (path[i] - path[i - 1]).magnitude;
