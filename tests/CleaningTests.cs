@@ -67,7 +67,7 @@ public class CleaningTests : Play
         Clean("WebCleaner", "MaskWeb", 8);
         Run("wait 0.1");
         Assert.Null(GameObject.Find("Web"));
-        Assert.True(Obj("HandIcon").GetComponent<tk2dButton>().enabled);
+        Assert.True(ButtonOn("HandIcon"));
 
         Run("click HandIcon", "wait 1.1");
         Clean("HandCleaner", "HandMask", 9);

@@ -41,4 +41,9 @@ public abstract class Play
     {
         return Engine.Objects.First(go => go.name == name);
     }
+
+    protected static bool ButtonOn(string name)
+    {
+        return Obj(name).GetComponent<tk2dButton>().enabled;
+    }
 }

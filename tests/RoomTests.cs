@@ -34,7 +34,7 @@ public class RoomTests : Play
         Run("click Key2");
         Assert.True(Obj("BlackScreen").activeSelf);
         Assert.Equal("Close2", Obj("Box").GetComponent<SpriteRenderer>().sprite.name);
-        Assert.False(KeyButtonOn("Key1") || KeyButtonOn("Key2") || KeyButtonOn("Key3"));
+        Assert.False(ButtonOn("Key1") || ButtonOn("Key2") || ButtonOn("Key3"));
         Run("click Box", "wait 0.6");
         Assert.Equal("Open2", Obj("Box").GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal(1, Obj("Key").transform.localScale.x);
@@ -42,8 +42,8 @@ public class RoomTests : Play
         Assert.False(Obj("BlackScreen").activeSelf);
         Assert.False(Obj("Two").GetComponent<SpriteRenderer>().enabled);
         Assert.True(Obj("One").GetComponent<SpriteRenderer>().enabled);
-        Assert.True(KeyButtonOn("Key1") && KeyButtonOn("Key3"));
-        Assert.False(KeyButtonOn("Key2"));
+        Assert.True(ButtonOn("Key1") && ButtonOn("Key3"));
+        Assert.False(ButtonOn("Key2"));
         Assert.Equal(1, PlayerPrefs.GetInt("KeyCount"));
         Assert.Equal("1x", Obj("KeysText").GetComponent<Text>().text);
 
@@ -166,10 +166,5 @@ public class RoomTests : Play
     static string[] Targets()
     {
         return Enumerable.Range(0, 4).Select(i => "Item" + GameObject.Find("Ico" + i).tag.Substring(1)).ToArray();
-    }
-
-    static bool KeyButtonOn(string key)
-    {
-        return Obj(key).GetComponent<tk2dButton>().enabled;
     }
 }

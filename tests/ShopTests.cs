@@ -25,11 +25,6 @@ public class ShopTests : Play
         return Obj(name).GetComponent<SpriteRenderer>().sprite.name;
     }
 
-    static bool ButtonOn(string name)
-    {
-        return Obj(name).GetComponent<tk2dButton>().enabled;
-    }
-
     [Fact]
     public void BuyingAWallChargesItsPriceOnceAndPlacingItAgainIsFree()
     {
