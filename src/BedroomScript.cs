@@ -39,7 +39,7 @@ public class BedroomScript : MonoBehaviour {
 		for (int i = 0; i < 4; i++) {
 			int newVal = Random.Range (0, RangeNumber);
 			while (ShopedIndexs.Contains (newVal)) {
-				newVal = Random.Range (0, 4);
+				newVal = Random.Range (0, RangeNumber);
 			}
 			ShopedIndexs.Add (newVal);
 		}
@@ -58,7 +58,7 @@ public class BedroomScript : MonoBehaviour {
 		for (int i = 0; i < 4; i++) {
 			int newVal = Random.Range (0, RangeNumber);
 			while (ShopedIndexs.Contains (newVal)) {
-				newVal = Random.Range (0, 4);
+				newVal = Random.Range (0, RangeNumber);
 			}
 			ShopedIndexs.Add (newVal);
 		}
@@ -85,6 +85,8 @@ public class BedroomScript : MonoBehaviour {
 	{
 		elnerex.click ();
 		elnerex.hit (GameObject.Find ("hint"));
+		// Counting starts from 0, so a second tap within the wait counts the same icons again.
+		HintInt = 0;
 		for (int i = 0; i < GameObject.Find ("scroll").transform.childCount; i++) {
 
 			// Icons that are still showing have their renderer enabled. CheckAA ends as the last

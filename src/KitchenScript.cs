@@ -64,7 +64,7 @@ public class KitchenScript : MonoBehaviour
                 int value = Random.Range(0, RangeNumber);
                 while (ShopedIndexs.Contains(value))
                 {
-                    value = Random.Range(0, 4);
+                    value = Random.Range(0, RangeNumber);
                 }
                 ShopedIndexs.Add(value);
             }
@@ -92,7 +92,7 @@ public class KitchenScript : MonoBehaviour
             int value = Random.Range(0, RangeNumber);
             while (ShopedIndexs.Contains(value))
             {
-                value = Random.Range(0, 4);
+                value = Random.Range(0, RangeNumber);
             }
             ShopedIndexs.Add(value);
         }
@@ -177,6 +177,8 @@ public class KitchenScript : MonoBehaviour
         elnerex.click();
         elnerex.hit(GameObject.Find("Hint"));
 
+        // Counting starts from 0, so a second tap within the wait counts the same icons again.
+        HintInt = 0;
         for (int i = 0; i < GameObject.Find("ScroolFind").transform.childCount; i++)
         {
             if (GameObject.Find("ScroolFind").transform.GetChild(i).gameObject.GetComponent<SpriteRenderer>().enabled)

@@ -65,7 +65,7 @@ public class RoomCheck : MonoBehaviour
                     FindObjectOfType<BedroomScript>().checkUpdate = false;
                     elnerex.good_job();
                     elnerex.particles_3();
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<BedroomScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -124,7 +124,7 @@ public class RoomCheck : MonoBehaviour
                     FindObjectOfType<BedroomScript>().checkUpdate = false;
                     elnerex.good_job();
                     elnerex.particles_3();
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<BedroomScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -174,7 +174,7 @@ public class RoomCheck : MonoBehaviour
                     FindObjectOfType<BedroomScript>().checkUpdate = false;
                     elnerex.good_job();
                     elnerex.particles_3();
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<BedroomScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -224,7 +224,7 @@ public class RoomCheck : MonoBehaviour
                     FindObjectOfType<BedroomScript>().checkUpdate = false;
                     elnerex.good_job();
                     elnerex.particles_3();
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<BedroomScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -251,9 +251,10 @@ public class RoomCheck : MonoBehaviour
 
     IEnumerator DoneNext()
     {
-        // Loads the scene at build index 3 as soon as the coroutine starts.
-        Application.LoadLevel(3);
+        // Loads the scene at build index 3 after 1.5 seconds. It runs on BedroomScript, since this
+        // item is destroyed at the end of the frame.
         yield return new WaitForSeconds(1.5f);
+        Application.LoadLevel(3);
     }
 
 

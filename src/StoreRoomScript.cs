@@ -66,7 +66,7 @@ public class StoreRoomScript : MonoBehaviour
                 int value = Random.Range(0, RangeNumber);
                 while (ShopedIndexs.Contains(value))
                 {
-                    value = Random.Range(0, 4);
+                    value = Random.Range(0, RangeNumber);
                 }
                 ShopedIndexs.Add(value);
             }
@@ -85,7 +85,7 @@ public class StoreRoomScript : MonoBehaviour
 
     /// <summary>
     /// BoxCount keeps the chosen box (1..3) for BoxOpen and DoneKey. All three key buttons stay off
-    /// until DoneKey re-enables the other two.
+    /// until DoneKey re-enables those of the keys not yet taken.
     /// </summary>
     void KeyCollect(int Select)
     {
@@ -132,6 +132,11 @@ public class StoreRoomScript : MonoBehaviour
     IEnumerator check()
     {
         yield return new WaitForSeconds(1);
+        // The room is left only once DoneKey has closed the box and counted its key.
+        while (BlackScreen.activeSelf)
+        {
+            yield return null;
+        }
         if (A && B && C)
         {
             PlayerPrefs.SetInt("StoreRoomSetting",1);
@@ -165,8 +170,8 @@ public class StoreRoomScript : MonoBehaviour
     }
    
     /// <summary>
-    /// After two seconds the key is hidden at once and the overlay closes. The taken key's button
-    /// stays off while the other two come back.
+    /// After two seconds the key is hidden at once and the overlay closes. The buttons of the keys
+    /// already taken stay off while the others come back.
     /// </summary>
     IEnumerator DoneKey()
     {
@@ -178,22 +183,22 @@ public class StoreRoomScript : MonoBehaviour
         {
            
             GameObject.Find("One").GetComponent<SpriteRenderer>().enabled = false;
-            GameObject.Find("Key2").GetComponent<tk2dButton>().enabled = true;
-            GameObject.Find("Key3").GetComponent<tk2dButton>().enabled = true;
+            GameObject.Find("Key2").GetComponent<tk2dButton>().enabled = !B;
+            GameObject.Find("Key3").GetComponent<tk2dButton>().enabled = !C;
         }
         if (GameManager.Instance.BoxCount == 2)
         {
            
             GameObject.Find("Two").GetComponent<SpriteRenderer>().enabled = false;
-            GameObject.Find("Key1").GetComponent<tk2dButton>().enabled = true;
-            GameObject.Find("Key3").GetComponent<tk2dButton>().enabled = true;
+            GameObject.Find("Key1").GetComponent<tk2dButton>().enabled = !A;
+            GameObject.Find("Key3").GetComponent<tk2dButton>().enabled = !C;
         }
         if (GameManager.Instance.BoxCount==3)
         {
           
             GameObject.Find("Three").GetComponent<SpriteRenderer>().enabled = false;
-            GameObject.Find("Key1").GetComponent<tk2dButton>().enabled = true;
-            GameObject.Find("Key2").GetComponent<tk2dButton>().enabled = true;
+            GameObject.Find("Key1").GetComponent<tk2dButton>().enabled = !A;
+            GameObject.Find("Key2").GetComponent<tk2dButton>().enabled = !B;
         }
         // Adds one to the saved "KeyCount" and shows it, e.g. 2 becomes "3x".
         LevelNumber++;
@@ -215,7 +220,7 @@ public class StoreRoomScript : MonoBehaviour
             int value = Random.Range(0, RangeNumber);
             while (ShopedIndexs.Contains(value))
             {
-                value = Random.Range(0, 4);
+                value = Random.Range(0, RangeNumber);
             }
             ShopedIndexs.Add(value);
         }
@@ -244,6 +249,8 @@ public class StoreRoomScript : MonoBehaviour
         elnerex.click();
         elnerex.hit(GameObject.Find("hint"));
 
+        // Counting starts from 0, so a second tap within the wait counts the same icons again.
+        HintInt = 0;
         for (int i = 0; i < GameObject.Find("IconScroll").transform.childCount; i++)
         {
             if (GameObject.Find("IconScroll").transform.GetChild(i).gameObject.GetComponent<SpriteRenderer>().enabled)

@@ -69,7 +69,7 @@ public class checkkitchen : MonoBehaviour
                     FindObjectOfType<KitchenScript>().checkUpdate = false;
                      ralsanix.elnerex.good_job(); 
                     ralsanix.elnerex.particles_3();
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<KitchenScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -132,7 +132,7 @@ public class checkkitchen : MonoBehaviour
                     FindObjectOfType<KitchenScript>().checkUpdate = false;
                   ralsanix.elnerex.good_job();
                     ralsanix.elnerex.particles_3();
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<KitchenScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -183,7 +183,7 @@ public class checkkitchen : MonoBehaviour
                      ralsanix.elnerex.good_job();
                     ralsanix.elnerex.particles_3();
                    
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<KitchenScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -231,7 +231,7 @@ public class checkkitchen : MonoBehaviour
                     ralsanix.elnerex.good_job();
                     ralsanix.elnerex.particles_3();
                   
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<KitchenScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -263,14 +263,15 @@ public class checkkitchen : MonoBehaviour
 
 
     /// <summary>
-    /// Loads the scene with the next build index after the current one. Build index + 1 must exist
-    /// in the build settings.
+    /// After 1.5 seconds of praise, loads the scene with the next build index after the current one.
+    /// Build index + 1 must exist in the build settings. It runs on KitchenScript, since this item
+    /// is destroyed at the end of the frame.
     /// </summary>
     IEnumerator DoneNext()
     {
-        Application.LoadLevel(Application.loadedLevel + 1);
-
         yield return new WaitForSeconds(1.5f);
+
+        Application.LoadLevel(Application.loadedLevel + 1);
 
 
     }

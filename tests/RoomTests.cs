@@ -50,7 +50,8 @@ public class RoomTests : Play
         Run("click Key3", "click Box", "wait 2", "click Key1", "click Box", "wait 0.9");
         Assert.Equal(2, PlayerPrefs.GetInt("KeyCount"));
         Assert.Equal(4, Application.loadedLevel);
-        Run("wait 0.2");
+        Run("wait 1.2");
+        Assert.Equal(3, PlayerPrefs.GetInt("KeyCount"));
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(1, PlayerPrefs.GetInt("StoreRoomSetting"));
         Assert.Equal(1, PlayerPrefs.GetInt("KeyFull"));
@@ -102,6 +103,9 @@ public class RoomTests : Play
             string[] targets = Targets();
             Run(targets.Skip(set % 4).Concat(targets.Take(set % 4)).Select(name => "click " + name).ToArray());
         }
+        Run("wait 0.9");
+        Assert.Equal(room, Application.loadedLevel);
+        Run("wait 0.6");
         Assert.Equal(next, Application.loadedLevel);
         Assert.InRange(PlayerPrefs.GetInt("ItemCount"), 32 * 10, 32 * 14);
     }
@@ -116,7 +120,7 @@ public class RoomTests : Play
         string[] targets = Targets();
         Run("click " + targets[0]);
         int count = PlayerPrefs.GetInt("ItemCount");
-        Run("send " + script + " HintBox", "wait 0.5");
+        Run("send " + script + " HintBox", "send " + script + " HintBox", "wait 0.5");
         Assert.Equal(count - 5, PlayerPrefs.GetInt("ItemCount"));
         Assert.Equal((count - 5).ToString(), Obj("ItemsText").GetComponent<Text>().text);
         Assert.True(Obj(targets[3]).GetComponent<_2dxFX_Shiny_Reflect>().enabled);

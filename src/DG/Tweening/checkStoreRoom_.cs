@@ -68,7 +68,7 @@ public class checkStoreRoom : MonoBehaviour
                 {
                     // On the last round checkUpdate is set to false and no new items are drawn.
                     FindObjectOfType<StoreRoomScript>().checkUpdate = false;
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<StoreRoomScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -121,7 +121,7 @@ public class checkStoreRoom : MonoBehaviour
 
                 {
                     FindObjectOfType<StoreRoomScript>().checkUpdate = false;
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<StoreRoomScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -167,7 +167,7 @@ public class checkStoreRoom : MonoBehaviour
 
                 {
                     FindObjectOfType<StoreRoomScript>().checkUpdate = false;
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<StoreRoomScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -211,7 +211,7 @@ public class checkStoreRoom : MonoBehaviour
 
                 {
                     FindObjectOfType<StoreRoomScript>().checkUpdate = false;
-                    StartCoroutine(DoneNext());
+                    FindObjectOfType<StoreRoomScript>().StartCoroutine(DoneNext());
                 }
                 else
                 {
@@ -233,14 +233,15 @@ public class checkStoreRoom : MonoBehaviour
         }
     }
     /// <summary>
-    /// Plays the success sound and particles, then loads scene build index 5.
+    /// Plays the success sound and particles, then loads scene build index 5 a second later. It
+    /// runs on StoreRoomScript, since this item is destroyed at the end of the frame.
     /// </summary>
     IEnumerator DoneNext()
     {
         elnerex.good_job();
         elnerex.particles_1();
-        Application.LoadLevel(5);
         yield return new WaitForSeconds(1f);
+        Application.LoadLevel(5);
         Debug.Log("SceneLoadddddddddd");
     }
     // Update is called once per frame
