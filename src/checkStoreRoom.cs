@@ -2,20 +2,6 @@ using UnityEngine;
 using System.Collections;
 using ralsanix;
 
-namespace DG.Tweening
-{
-    public static class DOTweenAnimationExtensions
-    {
-        /// <summary>
-        /// Returns true when the component is of type T or derives from it; a null component gives
-        /// false.
-        /// </summary>
-        public static bool IsSameOrSubclassOf<T>(this Component t)
-        {
-            return (t is T);
-        }
-    }
-}
 /// <summary>
 /// Put on each tappable item in the storeroom. A tap counts only if the item's tag matches the tag
 /// of one of the listed icons Ico0 to Ico3.
