@@ -98,12 +98,12 @@ public class KitchenScript : MonoBehaviour
         }
     }
     /// <summary>
-    /// LevelNumber wraps the "KeyCount" pref, so ++ saves at once. KeysText shows the new total,
+    /// KeyNumber wraps the "KeyCount" pref, so ++ saves at once. KeysText shows the new total,
     /// e.g. 3 becomes "3x".
     /// </summary>
     void CollectKey(int Select)
     {
-        LevelNumber++;
+        KeyNumber++;
         KeysText.text = PlayerPrefs.GetInt("KeyCount") + "x";
 
         if (Select==1)
@@ -145,7 +145,7 @@ public class KitchenScript : MonoBehaviour
     }
 
 
-  public  int LevelNumber
+  public  int KeyNumber
     {
         get { return PlayerPrefs.GetInt("KeyCount", 0); }
         set { PlayerPrefs.SetInt("KeyCount", value); }

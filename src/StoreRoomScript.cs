@@ -201,11 +201,11 @@ public class StoreRoomScript : MonoBehaviour
             GameObject.Find("Key2").GetComponent<tk2dButton>().enabled = !B;
         }
         // Adds one to the saved "KeyCount" and shows it, e.g. 2 becomes "3x".
-        LevelNumber++;
+        KeyNumber++;
         KeysText.text = PlayerPrefs.GetInt("KeyCount") + "x";
 
     }
-    public int LevelNumber
+    public int KeyNumber
     {
         get { return PlayerPrefs.GetInt("KeyCount", 0); }
         set { PlayerPrefs.SetInt("KeyCount", value); }
