@@ -17,7 +17,7 @@ public class BedroomScript : MonoBehaviour {
 	public List<int> ShopedIndexs;
 	int HintInt;
 	int RangeNumber = 48;
-	int CheckAA;
+	int LastShownIcon;
 	bool A;
 	bool B;
 	bool C;
@@ -89,10 +89,10 @@ public class BedroomScript : MonoBehaviour {
 		HintInt = 0;
 		for (int i = 0; i < GameObject.Find ("scroll").transform.childCount; i++) {
 
-			// Icons that are still showing have their renderer enabled. CheckAA ends as the last
-			// enabled child, and HintInt as the count of enabled children.
+			// Icons that are still showing have their renderer enabled. HintInt ends as the count of
+			// enabled children.
 			if (GameObject.Find ("scroll").transform.GetChild (i).gameObject.GetComponent<SpriteRenderer> ().enabled) {
-				CheckAA = i;
+				LastShownIcon = i;
 				HintInt++;
 				Debug.Log (HintInt);
 			}
@@ -104,26 +104,26 @@ public class BedroomScript : MonoBehaviour {
 			HintInt = 0;
 			ItemNumber -= 5;
 			ItemsText.text = "" + PlayerPrefs.GetInt ("ItemCount");
-			Itemssss [ShopedIndexs [CheckAA]].GetComponent<_2dxFX_Shiny_Reflect> ().enabled = true;
+			Itemssss [ShopedIndexs [LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect> ().enabled = true;
 		}
 		if (HintInt == 3) {
 			HintInt = 0;
 			ItemNumber -= 5;
 			ItemsText.text = "" + PlayerPrefs.GetInt ("ItemCount");
-			Itemssss [ShopedIndexs [CheckAA]].GetComponent<_2dxFX_Shiny_Reflect> ().enabled = true;
+			Itemssss [ShopedIndexs [LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect> ().enabled = true;
 		}
 		if (HintInt == 2) {
 			HintInt = 0;
 			ItemNumber -= 5;
 			ItemsText.text = "" + PlayerPrefs.GetInt ("ItemCount");
-			Itemssss [ShopedIndexs [CheckAA]].GetComponent<_2dxFX_Shiny_Reflect> ().enabled = true;
+			Itemssss [ShopedIndexs [LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect> ().enabled = true;
 		}
 
 		if (HintInt == 1) {
 			HintInt = 0;
 			ItemNumber -= 5;
 			ItemsText.text = "" + PlayerPrefs.GetInt ("ItemCount");
-			Itemssss [ShopedIndexs [CheckAA]].GetComponent<_2dxFX_Shiny_Reflect> ().enabled = true;
+			Itemssss [ShopedIndexs [LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect> ().enabled = true;
 		}
 	}
 		

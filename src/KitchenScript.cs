@@ -28,7 +28,7 @@ public class KitchenScript : MonoBehaviour
     public List<GameObject> Itemssss;
     public List<int> NewNumbers;
     public List<int> ShopedIndexs;
-    int CheckAA;
+    int LastShownIcon;
     int HintInt;
     public bool checkUpdate;
     public GameObject AddsObj;
@@ -169,8 +169,8 @@ public class KitchenScript : MonoBehaviour
     
    
     /// <summary>
-    /// Counts the icons still shown in ScroolFind. CheckAA ends on the last shown slot, and that
-    /// slot's target item gets the shine effect. Any count from 1 to 4 costs 5 items.
+    /// Counts the icons still shown in ScroolFind. The last shown slot's target item gets the shine
+    /// effect. Any count from 1 to 4 costs 5 items.
     /// </summary>
     IEnumerator HintBox()
     {
@@ -183,7 +183,7 @@ public class KitchenScript : MonoBehaviour
         {
             if (GameObject.Find("ScroolFind").transform.GetChild(i).gameObject.GetComponent<SpriteRenderer>().enabled)
             {
-                CheckAA = i;
+                LastShownIcon = i;
                 HintInt += 1;
                 Debug.Log(HintInt);
             }
@@ -195,14 +195,14 @@ public class KitchenScript : MonoBehaviour
             HintInt = 0;
             ItemNumber -= 5;
             ItemsText.text = string.Empty + PlayerPrefs.GetInt("ItemCount");
-            Itemssss[ShopedIndexs[CheckAA]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
+            Itemssss[ShopedIndexs[LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
         }
         if (HintInt == 3)
         {
             HintInt = 0;
             ItemNumber -= 5;
             ItemsText.text = string.Empty + PlayerPrefs.GetInt("ItemCount");
-            Itemssss[ShopedIndexs[CheckAA]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
+            Itemssss[ShopedIndexs[LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
 
         }
         if (HintInt == 2)
@@ -210,7 +210,7 @@ public class KitchenScript : MonoBehaviour
             HintInt = 0;
             ItemNumber -= 5;
             ItemsText.text = string.Empty + PlayerPrefs.GetInt("ItemCount");
-            Itemssss[ShopedIndexs[CheckAA]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
+            Itemssss[ShopedIndexs[LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
 
         }
         if (HintInt == 1)
@@ -218,7 +218,7 @@ public class KitchenScript : MonoBehaviour
             HintInt = 0;
             ItemNumber -= 5;
             ItemsText.text = string.Empty + PlayerPrefs.GetInt("ItemCount");
-            Itemssss[ShopedIndexs[CheckAA]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
+            Itemssss[ShopedIndexs[LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
 
         }
     }

@@ -23,7 +23,7 @@ public class StoreRoomScript : MonoBehaviour
 
 
 
-    int checkaa;
+    int LastShownIcon;
     /// <summary>
     /// Int Random.Range gives 0..47, so Icons and Itemssss need at least 48 entries.
     /// </summary>
@@ -241,8 +241,8 @@ public class StoreRoomScript : MonoBehaviour
         ItemsText.text = PlayerPrefs.GetInt("ItemCount") + string.Empty;
     }
     /// <summary>
-    /// Counts the icons still shown under IconScroll. checkaa ends on the last shown slot, and that
-    /// slot's item gets the shine effect. Each hint costs 5 items when one to four icons are shown.
+    /// Counts the icons still shown under IconScroll. The last shown slot's item gets the shine
+    /// effect. Each hint costs 5 items when one to four icons are shown.
     /// </summary>
     IEnumerator HintBox()
     {
@@ -255,7 +255,7 @@ public class StoreRoomScript : MonoBehaviour
         {
             if (GameObject.Find("IconScroll").transform.GetChild(i).gameObject.GetComponent<SpriteRenderer>().enabled)
             {
-                checkaa = i;
+                LastShownIcon = i;
                 HintInt += 1;
                 Debug.Log(HintInt);
             }
@@ -267,14 +267,14 @@ public class StoreRoomScript : MonoBehaviour
             HintInt = 0;
             ItemNumber -= 5;
             ItemsText.text = string.Empty + PlayerPrefs.GetInt("ItemCount"); ;
-            Itemssss[ShopedIndexs[checkaa]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
+            Itemssss[ShopedIndexs[LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
         }
         if (HintInt == 3)
         {
             HintInt = 0;
             ItemNumber -= 5;
             ItemsText.text = string.Empty + PlayerPrefs.GetInt("ItemCount");
-            Itemssss[ShopedIndexs[checkaa]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
+            Itemssss[ShopedIndexs[LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
 
         }
         if (HintInt == 2)
@@ -282,7 +282,7 @@ public class StoreRoomScript : MonoBehaviour
             HintInt = 0;
             ItemNumber -= 5;
             ItemsText.text = string.Empty + PlayerPrefs.GetInt("ItemCount");
-            Itemssss[ShopedIndexs[checkaa]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
+            Itemssss[ShopedIndexs[LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
 
         }
         if (HintInt == 1)
@@ -290,7 +290,7 @@ public class StoreRoomScript : MonoBehaviour
             HintInt = 0;
             ItemNumber -= 5;
             ItemsText.text = string.Empty + PlayerPrefs.GetInt("ItemCount");
-            Itemssss[ShopedIndexs[checkaa]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
+            Itemssss[ShopedIndexs[LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
 
         }
     }
