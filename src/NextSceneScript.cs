@@ -49,15 +49,15 @@ public class NextSceneScript : MonoBehaviour
     /// Takes the current price from the saved balance, then saves and shows the result. Nothing
     /// here stops the balance going below zero, so callers check the balance first.
     /// </summary>
-    void mathamatics()
+    void Pay()
     {
         
         // An unset key reads as 0, so a first run starts with no coins.
-        int adas = PlayerPrefs.GetInt("ItemCount");
-        adas=adas-addmoney;
+        int balance = PlayerPrefs.GetInt("ItemCount");
+        balance=balance-addmoney;
         Debug.Log("a"+ addmoney);
-        TextAll[1].text = "" + adas;
-        PlayerPrefs.SetInt("ItemCount", adas);
+        TextAll[1].text = "" + balance;
+        PlayerPrefs.SetInt("ItemCount", balance);
     }
     /// <summary>
     /// Select 1 steps to the next floor design and Select 2 to the previous one. Any other value
@@ -155,7 +155,7 @@ public class NextSceneScript : MonoBehaviour
                 return;
             }
                
-            mathamatics();
+            Pay();
             // The flag is saved after the charge, so a later visit to this design costs nothing.
             PlayerPrefs.SetInt("Name" + right1, 1);
         }
@@ -174,7 +174,7 @@ public class NextSceneScript : MonoBehaviour
            
             if (PlayerPrefs.GetInt("Namewall" + right2) == 1)
                 return;
-                mathamatics();
+                Pay();
             PlayerPrefs.SetInt("Namewall" + right2, 1);
         }
     }
@@ -274,7 +274,7 @@ public class NextSceneScript : MonoBehaviour
             elnerex.click();
             if (PlayerPrefs.GetInt("NameChair" + right3) == 1)
                 return;
-                mathamatics();
+                Pay();
             PlayerPrefs.SetInt("NameChair" + right3, 1);
         }
     }
@@ -366,7 +366,7 @@ public class NextSceneScript : MonoBehaviour
             elnerex.click();
             if (PlayerPrefs.GetInt("NameTable" + right4) == 1)
                 return;
-                mathamatics();
+                Pay();
             PlayerPrefs.SetInt("NameTable" + right4, 1);
         }
     }
@@ -461,7 +461,7 @@ public class NextSceneScript : MonoBehaviour
             elnerex.click();
             if (PlayerPrefs.GetInt("NameFlower" + right5) == 1)
                 return;
-            mathamatics();
+            Pay();
             PlayerPrefs.SetInt("NameFlower" + right5, 1);
         }
     }
@@ -560,7 +560,7 @@ public class NextSceneScript : MonoBehaviour
 
             if (PlayerPrefs.GetInt("NameLamp" + right6) == 1)
                 return;
-                mathamatics();
+                Pay();
             PlayerPrefs.SetInt("NameLamp" + right6, 1);
         }
     }
@@ -661,7 +661,7 @@ public class NextSceneScript : MonoBehaviour
             elnerex.click();
             if (PlayerPrefs.GetInt("NamePhone" + right7) == 1)
                 return;
-                mathamatics();
+                Pay();
             PlayerPrefs.SetInt("NamePhone" + right7, 1);
         }
         
