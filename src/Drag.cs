@@ -21,7 +21,7 @@ public class Drag : MonoBehaviour
     Vector3 screenPoint;
 
     Vector3 offset;
-    Vector3 dft;
+    Vector3 startPosition;
 
     void OnMouseDown()
 
@@ -40,7 +40,7 @@ public class Drag : MonoBehaviour
 
         }
         // The start position is remembered so OnMouseUp can snap the tool back to it.
-        dft = gameObject.transform.position;
+        startPosition = gameObject.transform.position;
         // The child collider of the web cleaner or broom is live only while it is held, so
         // cleaning happens only during a drag.
         if (transform.name=="WebCleaner")
@@ -96,7 +96,7 @@ public class Drag : MonoBehaviour
             FindObjectOfType<Cleaning>().Tools[2].transform.GetChild(1).gameObject.GetComponent<ParticleSystem>().Stop();
         }
         // Every drag ends with the object back at its position from the mouse-down.
-        gameObject.transform.position = dft;
+        gameObject.transform.position = startPosition;
 
     }
 

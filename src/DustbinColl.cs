@@ -9,11 +9,11 @@ public class DustbinColl : MonoBehaviour {
 	/// <summary>
 	/// Counts binned Tag1 junk; only the twelfth starts the web stage.
 	/// </summary>
-	int i;
+	int binnedJunk;
 	/// <summary>
 	/// Shared by the Tag2, Tag3 and Tag5 stages, so finished stages reset it to zero.
 	/// </summary>
-	int j;
+	int cleanedMarks;
 	void Start ()
 	{
 		
@@ -27,7 +27,7 @@ public class DustbinColl : MonoBehaviour {
 		if (col.tag == "Tag1")
 		{
 
-			i++;
+			binnedJunk++;
 			Destroy (col.GetComponent<Drag>());
 			Destroy (col.GetComponent<_2dxFX_Shiny_Reflect>());
             ralsanix.elnerex.click();
@@ -46,7 +46,7 @@ public class DustbinColl : MonoBehaviour {
 			Destroy (col.gameObject, 1);
 			GameObject.Find("Cap").transform.DORotate (new Vector3(0, 0, 0), 0.3f).SetEase(Ease.InOutBounce).SetDelay(0.5f);
 
-			if (i == 12) {
+			if (binnedJunk == 12) {
                 ralsanix.elnerex.amazing();
                 ralsanix.elnerex.particles_2();
                 print("AAAAAAAAAA");
@@ -63,15 +63,15 @@ public class DustbinColl : MonoBehaviour {
 
 		if (col.tag == "Tag2") {
 						print ("Collision");
-						j++;
+						cleanedMarks++;
             ralsanix.elnerex.click();
             ralsanix.elnerex.hit(gameObject);
             Destroy (col.gameObject);
 
 
 						// Eight Tag2 items clear the web and unlock the hand stage.
-						if (j == 8) {
-								j = 0;
+						if (cleanedMarks == 8) {
+								cleanedMarks = 0;
                 ralsanix.elnerex.splendid();
                 ralsanix.elnerex.particles_2();
                 Destroy (FindObjectOfType<Cleaning> ().Tools [0]);
@@ -87,13 +87,13 @@ public class DustbinColl : MonoBehaviour {
 		if (col.tag == "Tag3")
 		{
 			print ("Collision1");
-			j++;
+			cleanedMarks++;
             ralsanix.elnerex.click();
             ralsanix.elnerex.hit(gameObject);
             Destroy (col.gameObject);
 			// Nine Tag3 items clear the hand layer and bring in the broom.
-			if (j == 9) {
-				j = 0;
+			if (cleanedMarks == 9) {
+				cleanedMarks = 0;
                 ralsanix.elnerex.splendid();
                 ralsanix.elnerex.particles_2();
                 Destroy (FindObjectOfType<Cleaning> ().Tools [1]);
@@ -126,13 +126,13 @@ public class DustbinColl : MonoBehaviour {
 		
 		if (col.tag == "Tag5")
 		{
-			j++;
+			cleanedMarks++;
             ralsanix.elnerex.click();
             ralsanix.elnerex.hit(gameObject);
             print("Collision1");
 			Destroy (col.gameObject);
 			// Two Tag5 items finish the water stage and the whole game.
-			if (j == 2) {
+			if (cleanedMarks == 2) {
                 ralsanix.elnerex.good_job();
                 ralsanix.elnerex.particles_3();
                 Destroy (FindObjectOfType<Cleaning> ().Tools [3].GetComponent<Drag>());

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class getanimation : MonoBehaviour {
-	int i;
+	int stopCalls;
 	// Use this for initialization
 	void Start () {
 	
@@ -13,8 +13,8 @@ public class getanimation : MonoBehaviour {
 	/// deferred, so the loop still runs.
 	/// </summary>
 	public void StopObjs (){
-		i++;
-		if (i == 2) {
+		stopCalls++;
+		if (stopCalls == 2) {
 						Destroy (gameObject);
 						for (int a = 1; a<13; a++) {
 								GameObject.Find ("" + a).GetComponent<_2dxFX_Shiny_Reflect> ().enabled = true;
