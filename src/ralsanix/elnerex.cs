@@ -16,25 +16,25 @@ namespace ralsanix
             // seconds.
             iTween.MoveTo(GameObject.Find(str).gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t));
         }
-        public static void move(GameObject str, float val_1, float val_2, float t)
+        public static void move(GameObject obj, float val_1, float val_2, float t)
         {
-            iTween.MoveTo(str.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.MoveTo(obj.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t));
         }
         public static void move_x(string str, float val, float t)
         {
             iTween.MoveTo(GameObject.Find(str).gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
         }
-        public static void move_x(GameObject str, float val, float t)
+        public static void move_x(GameObject obj, float val, float t)
         {
-            iTween.MoveTo(str.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.MoveTo(obj.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
         }
         public static void move_y(string str, float val, float t)
         {
             iTween.MoveTo(GameObject.Find(str).gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
         }
-        public static void move_y(GameObject str, float val, float t)
+        public static void move_y(GameObject obj, float val, float t)
         {
-            iTween.MoveTo(str.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.MoveTo(obj.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
         }
         public static void rotate(string str, float val, float t)
         {
@@ -42,9 +42,9 @@ namespace ralsanix
             // current angle.
             iTween.RotateTo(GameObject.Find(str).gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t));
         }
-        public static void rotate(GameObject str, float val, float t)
+        public static void rotate(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.RotateTo(obj.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t));
         }
         public static void rotate_by(string str, float val)
         {
@@ -53,33 +53,33 @@ namespace ralsanix
             // spins until stopped.
             iTween.RotateBy(GameObject.Find(str).gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "speed", 700f, "looptype", iTween.LoopType.loop));
         }
-        public static void rotate_by(GameObject str, float val)
+        public static void rotate_by(GameObject obj, float val)
         {
-            iTween.RotateBy(str.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "speed", 700f, "looptype", iTween.LoopType.loop));
+            iTween.RotateBy(obj.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "speed", 700f, "looptype", iTween.LoopType.loop));
         }
         public static void scale(string str, float val_1, float val_2, float t)
         {
             iTween.ScaleTo(GameObject.Find(str).gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t));
         }
-        public static void scale(GameObject str, float val_1, float val_2, float t)
+        public static void scale(GameObject obj, float val_1, float val_2, float t)
         {
-            iTween.ScaleTo(str.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.ScaleTo(obj.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t));
         }
         public static void scale_x(string str, float val, float t)
         {
             iTween.ScaleTo(GameObject.Find(str).gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
         }
-        public static void scale_x(GameObject str, float val, float t)
+        public static void scale_x(GameObject obj, float val, float t)
         {
-            iTween.ScaleTo(str.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.ScaleTo(obj.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t));
         }
         public static void scale_y(string str, float val, float t)
         {
             iTween.ScaleTo(GameObject.Find(str).gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
         }
-        public static void scale_y(GameObject str, float val, float t)
+        public static void scale_y(GameObject obj, float val, float t)
         {
-            iTween.ScaleTo(str.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
+            iTween.ScaleTo(obj.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t));
         }
         public static void shake(string str, float val_1, float val_2, float t)
         {
@@ -87,91 +87,91 @@ namespace ralsanix
             // easing back, so the shake restarts every t seconds.
             iTween.RotateTo(GameObject.Find(str).gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
-        public static void shake(GameObject str, float val_1, float val_2, float t)
+        public static void shake(GameObject obj, float val_1, float val_2, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
+            iTween.RotateTo(obj.gameObject, iTween.Hash("x", val_1, "y", val_2, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
         public static void shake_x(string str, float val, float t)
         {
             iTween.RotateTo(GameObject.Find(str).gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
-        public static void shake_x(GameObject str, float val, float t)
+        public static void shake_x(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
+            iTween.RotateTo(obj.gameObject, iTween.Hash("x", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
         public static void shake_y(string str, float val, float t)
         {
             iTween.RotateTo(GameObject.Find(str).gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
-        public static void shake_y(GameObject str, float val, float t)
+        public static void shake_y(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
+            iTween.RotateTo(obj.gameObject, iTween.Hash("y", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
         public static void shake_z(string str, float val, float t)
         {
             iTween.RotateTo(GameObject.Find(str).gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
-        public static void shake_z(GameObject str, float val, float t)
+        public static void shake_z(GameObject obj, float val, float t)
         {
-            iTween.RotateTo(str.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
+            iTween.RotateTo(obj.gameObject, iTween.Hash("z", val, "easetype", iTween.EaseType.linear, "time", t, "looptype", iTween.LoopType.loop));
         }
         public static void col_on(string str)
         {
             // The object needs a 3D BoxCollider. A 2D collider is not found by this lookup.
             GameObject.Find(str).gameObject.GetComponent<BoxCollider>().enabled = true;
         }
-        public static void col_on(GameObject str)
+        public static void col_on(GameObject obj)
         {
-            str.gameObject.GetComponent<BoxCollider>().enabled = true;
+            obj.gameObject.GetComponent<BoxCollider>().enabled = true;
         }
         public static void col_off(string str)
         {
             GameObject.Find(str).gameObject.GetComponent<BoxCollider>().enabled = false;
         }
-        public static void col_off(GameObject str)
+        public static void col_off(GameObject obj)
         {
-            str.gameObject.GetComponent<BoxCollider>().enabled = false;
+            obj.gameObject.GetComponent<BoxCollider>().enabled = false;
         }
         public static void but_off(string str)
         {
             GameObject.Find(str).gameObject.GetComponent<tk2dButton>().enabled = false;
         }
-        public static void but_off(GameObject str)
+        public static void but_off(GameObject obj)
         {
-            str.gameObject.GetComponent<tk2dButton>().enabled = false;
+            obj.gameObject.GetComponent<tk2dButton>().enabled = false;
         }
         public static void but_on(string str)
         {
             GameObject.Find(str).gameObject.GetComponent<tk2dButton>().enabled = true;
         }
-        public static void but_on(GameObject str)
+        public static void but_on(GameObject obj)
         {
-            str.gameObject.GetComponent<tk2dButton>().enabled = true;
+            obj.gameObject.GetComponent<tk2dButton>().enabled = true;
         }
         public static void sprite_on(string str)
         {
             GameObject.Find(str).gameObject.GetComponent<SpriteRenderer>().enabled = true;
         }
-        public static void sprite_on(GameObject str)
+        public static void sprite_on(GameObject obj)
         {
-            str.gameObject.GetComponent<SpriteRenderer>().enabled = true;
+            obj.gameObject.GetComponent<SpriteRenderer>().enabled = true;
         }
         public static void sprite_off(string str)
         {
             GameObject.Find(str).gameObject.GetComponent<SpriteRenderer>().enabled = false;
         }
-        public static void sprite_off(GameObject str)
+        public static void sprite_off(GameObject obj)
         {
-            str.gameObject.GetComponent<SpriteRenderer>().enabled = false;
+            obj.gameObject.GetComponent<SpriteRenderer>().enabled = false;
         }
         public static void layer(string str, int n)
         {
             // A higher sortingOrder draws in front within the same sorting layer.
             GameObject.Find(str).gameObject.GetComponent<SpriteRenderer>().sortingOrder = n;
         }
-        public static void layer(GameObject str, int n)
+        public static void layer(GameObject obj, int n)
         {
-            str.gameObject.GetComponent<SpriteRenderer>().sortingOrder = n;
+            obj.gameObject.GetComponent<SpriteRenderer>().sortingOrder = n;
         }
         public static void particles_1()
         {
@@ -333,8 +333,8 @@ namespace ralsanix
 			iTween.ScaleTo (GameObject.Find (str), iTween.Hash ("x", 0.8f, "y", 0.8f, "easetype",  iTween.EaseType.linear, "time", 0.5f , "looptype", iTween.LoopType.pingPong));
 		}
 
-		public static void pop_up(GameObject str){
-			iTween.ScaleTo (str, iTween.Hash ("x", 0.8f, "y", 0.8f, "easetype", iTween.EaseType.linear, "time", 0.5f , "looptype", iTween.LoopType.pingPong));
+		public static void pop_up(GameObject obj){
+			iTween.ScaleTo (obj, iTween.Hash ("x", 0.8f, "y", 0.8f, "easetype", iTween.EaseType.linear, "time", 0.5f , "looptype", iTween.LoopType.pingPong));
 		}
 
 		public static void pop_Stop(string str){
@@ -343,8 +343,8 @@ namespace ralsanix
 			iTween.ScaleTo (GameObject.Find (str), iTween.Hash ("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 0.1f));
 		}
 
-		public static void pop_Stop(GameObject str){
-			iTween.ScaleTo (str, iTween.Hash ("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 0.1f));
+		public static void pop_Stop(GameObject obj){
+			iTween.ScaleTo (obj, iTween.Hash ("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 0.1f));
 		}
 
 
