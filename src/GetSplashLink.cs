@@ -29,14 +29,14 @@ public class GetSplashLink : MonoBehaviour
             ratingDictionary = manipulateXMLString(www.text);
             // A missing key throws KeyNotFoundException and ends the coroutine, so no later keys
             // are saved for that run.
-            PlayerPrefs.SetString("CanshowCustomPopup", ratingDictionary["CanshowCustomPopup"].ToString());
+            PlayerPrefs.SetString("CanshowCustomPopup", ratingDictionary["CanshowCustomPopup"]);
 
             // Stores Game1Url to Game7Url and Image1Url to Image7Url. The promo components rotate
             // through slots 1 to 6 and use slot 7 as the fallback.
             for (int counter = 1; counter <= 7; counter++)
             {
-                PlayerPrefs.SetString("Game" + counter + "Url", ratingDictionary["Game" + counter + "Url"].ToString());
-                PlayerPrefs.SetString("Image" + counter + "Url", ratingDictionary["Image" + counter + "Url"].ToString());
+                PlayerPrefs.SetString("Game" + counter + "Url", ratingDictionary["Game" + counter + "Url"]);
+                PlayerPrefs.SetString("Image" + counter + "Url", ratingDictionary["Image" + counter + "Url"]);
             }
         }
     }

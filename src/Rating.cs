@@ -28,7 +28,7 @@ public class Rating : MonoBehaviour
             ratingDictionary = manipulateXMLString(www.text);
             // If the response lacks CanRate, this throws KeyNotFoundException and the stored value
             // stays as it was.
-            PlayerPrefs.SetString("CanRate", ratingDictionary["CanRate"].ToString());
+            PlayerPrefs.SetString("CanRate", ratingDictionary["CanRate"]);
 
         }
     }
