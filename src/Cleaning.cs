@@ -402,13 +402,12 @@ public class Cleaning : MonoBehaviour {
 
     void StartScene()
     {
-        // The integer overload of Random.Range excludes its upper bound, so this loads scene 3, 4
-        // or 5.
-        int a = Random.Range(3, 6);
         // The flag is saved before the load so the box stays hidden when this scene is reached
         // again.
         PlayerPrefs.SetInt("Box", 1);
-        SceneManager.LoadScene(a);
+        // The integer overload of Random.Range excludes its upper bound, so this loads scene 3, 4
+        // or 5.
+        SceneManager.LoadScene(Random.Range(3, 6));
     }
 	// Update is called once per frame
 	void Update ()

@@ -231,7 +231,7 @@ public class KitchenScript : MonoBehaviour
             // clears.
             if (Icons[ShopedIndexs[0]] == null || Icons[ShopedIndexs[1]] == null || Icons[ShopedIndexs[2]] == null || Icons[ShopedIndexs[3]] == null)
             {
-                FindObjectOfType<KitchenScript>().ShopedIndexs.Clear();
+                ShopedIndexs.Clear();
                 Debug.Log("Null...................");
                 againRandom();
             }

@@ -266,7 +266,7 @@ public class StoreRoomScript : MonoBehaviour
         {
             HintInt = 0;
             ItemNumber -= 5;
-            ItemsText.text = string.Empty + PlayerPrefs.GetInt("ItemCount"); ;
+            ItemsText.text = string.Empty + PlayerPrefs.GetInt("ItemCount");
             Itemssss[ShopedIndexs[LastShownIcon]].GetComponent<_2dxFX_Shiny_Reflect>().enabled = true;
         }
         if (HintInt == 3)
